@@ -61,6 +61,16 @@ namespace LteModAcc.Tests
         }
 
         [Fact]
+        public void AllFourSpectralFlatnessResultsShowForSidelink()
+        {
+            var host = new PluginHost();
+
+            host.Set("LinkDirection", "Sidelink");
+
+            Assert.Equal(4, host.VisibleResults().Count(x => x.StartsWith("Spectral Flatness ")));
+        }
+
+        [Fact]
         public void TheNarrowBandCarrierShowsNpuschAndHidesPusch()
         {
             var host = new PluginHost("LTESignal0 3162125 true\n");

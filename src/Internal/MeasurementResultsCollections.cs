@@ -224,8 +224,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Lte.ModAcc.Internal
             var sidelinkCCResultsStateChecker = new VisibilityStateChecker(new IStateChecker[] { new CCBandwidthBasedVisibilityStateChecker(AttributeTag.LTEModAccResultCCBandwidthBasedVisibilityStateChecker.ToString(), BandwidthType.SidelinkOnly), uplinkResultsStateChecker });
             // Either link direction in the list passes this checker: sidelink or uplink. The
             // checker also requires the measurement to be enabled. It is used for the in-band
-            // emission margin and three of the spectral flatness results. The fourth spectral
-            // flatness result, Range2-Max to Range1-Min, uses the uplink checker instead.
+            // emission margin and the four spectral flatness results.
             var uplinkOrSidelinkResultsStateChecker = new VisibilityStateChecker(new IStateChecker[] { 
                 measurementStateChecker, new LinkDirectionStateChecker(LinkDirectionTag, new List<RFmxLinkDirection>() { RFmxLinkDirection.Sidelink, RFmxLinkDirection.Uplink })});
 
@@ -1016,7 +1015,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Lte.ModAcc.Internal
                 displayName: "Spectral Flatness Range2-Max to Range1-Min",
                 tag: AttributeTag.SpectralFlatnessRange2MaxToRange1MinTag.ToString(),
                 folder: CarrierFolder,
-                stateChecker: uplinkResultsStateChecker,
+                stateChecker: uplinkOrSidelinkResultsStateChecker,
                 defaultValue: double.NaN,
                 unitsChecker: new DefaultMetricUnitsChecker(Units.Db),
                 rangeChecker: new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
