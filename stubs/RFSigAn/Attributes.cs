@@ -135,12 +135,12 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
             object converted = this.Convert(value);
             if (this.RangeChecker != null && !this.RangeChecker.Contains(converted))
             {
-                throw new ArgumentOutOfRangeException(nameof(value), $"{this.DisplayName}: {value} is outside the allowed range {this.RangeChecker}.");
+                throw new ArgumentOutOfRangeException(this.Tag, $"{this.DisplayName}: {value} is outside the allowed range {this.RangeChecker}.");
             }
 
             if (this.Choices != null && !this.Choices.ContainsKey(converted))
             {
-                throw new ArgumentOutOfRangeException(nameof(value), $"{this.DisplayName}: {value} is not one of {string.Join(", ", this.Choices.Select(x => x.Key + " (" + x.Value + ")"))}.");
+                throw new ArgumentOutOfRangeException(this.Tag, $"{this.DisplayName}: {value} is not one of {string.Join(", ", this.Choices.Select(x => x.Key + " (" + x.Value + ")"))}.");
             }
 
             if (this.Identifier == 0)
