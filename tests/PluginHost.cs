@@ -62,8 +62,7 @@ namespace LteModAcc.Tests
         /// </summary>
         public IEnumerable<IDriverAttribute> Walk(IEnumerable<IRepeatedAttributesCollection> collections)
         {
-            return collections.SelectMany(c => c.CreateGroups(this.Context))
-                .SelectMany(g => g.Attributes.Concat(this.Walk(g.ChildAttributesCollections)));
+            return collections.Walk(this.Context).Select(x => x.Value);
         }
 
         public IEnumerable<string> Visible(IEnumerable<IDriverAttribute> attributes)

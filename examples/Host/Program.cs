@@ -69,30 +69,15 @@ namespace Host
             Console.WriteLine("== Visible traces");
             foreach (ITrace trace in measurement.CreateTraces(modeAttributes, resultCollections, null))
             {
-                PrintTrace(trace.Collection, string.Empty, context);
+                foreach (var place in new[] { trace.Collection }.Walk(context).Where(x => x.Value.StateChecker.IsEnabled(context)))
+                {
+                    var points = ((IEnumerable)place.Value.GetValue(context)).Cast<object>().ToList();
+                    string shown = points.Count == 0 ? "no data" : string.Join(" ", points.Take(PointsShown).Select(FormatPoint)) + (points.Count > PointsShown ? " ..." : string.Empty);
+                    Console.WriteLine($"{place.Key}: {place.Value.DisplayName}: {shown}");
+                }
             }
 
             return 0;
-        }
-
-        private static void PrintTrace(IRepeatedAttributesCollection collection, string parentPlace, AttributeContext context)
-        {
-            int index = 0;
-            foreach (IRepeatedAttributeGroup group in collection.CreateGroups(context))
-            {
-                string place = parentPlace + collection.IndexAttribute.Folder + " " + index++;
-                foreach (IDriverAttribute attribute in group.Attributes.Where(x => x.StateChecker.IsEnabled(context)))
-                {
-                    var points = ((IEnumerable)attribute.GetValue(context)).Cast<object>().ToList();
-                    string shown = points.Count == 0 ? "no data" : string.Join(" ", points.Take(PointsShown).Select(FormatPoint)) + (points.Count > PointsShown ? " ..." : string.Empty);
-                    Console.WriteLine($"{place}: {attribute.DisplayName}: {shown}");
-                }
-
-                foreach (IRepeatedAttributesCollection child in group.ChildAttributesCollections)
-                {
-                    PrintTrace(child, place + "/", context);
-                }
-            }
         }
 
         private static string FormatPoint(object point)

@@ -206,6 +206,31 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
         }
 
         /// <summary>
+        /// Walks the groups of the collections, each group's attributes before its child
+        /// collections, giving every attribute with its place (for example "Subblock 1/Carrier 0").
+        /// </summary>
+        public static IEnumerable<KeyValuePair<string, IDriverAttribute>> Walk(this IEnumerable<IRepeatedAttributesCollection> collections, AttributeContext context, string parentPlace = "")
+        {
+            foreach (IRepeatedAttributesCollection collection in collections)
+            {
+                int index = 0;
+                foreach (IRepeatedAttributeGroup group in collection.CreateGroups(context))
+                {
+                    string place = parentPlace + collection.IndexAttribute.Folder + " " + index++;
+                    foreach (IDriverAttribute attribute in group.Attributes)
+                    {
+                        yield return new KeyValuePair<string, IDriverAttribute>(place, attribute);
+                    }
+
+                    foreach (var child in group.ChildAttributesCollections.Walk(context, place + "/"))
+                    {
+                        yield return child;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Finds the attribute whose tag is the string; throws when there is none.
         /// </summary>
         public static IDriverAttribute GetAttributeFromTag(this IEnumerable<IDriverAttribute> attributes, string tag)

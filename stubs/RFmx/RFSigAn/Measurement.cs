@@ -63,30 +63,12 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         public string Format(IEnumerable<IRepeatedAttributesCollection> resultCollections, AttributeContext context)
         {
             var text = new StringBuilder();
-            foreach (IRepeatedAttributesCollection collection in resultCollections)
+            foreach (var result in resultCollections.Walk(context).Where(x => x.Value.StateChecker.IsEnabled(context)))
             {
-                Write(collection, string.Empty, context, text);
+                text.AppendLine(result.Key + ": " + result.Value.DisplayName + ": " + ValueText.Format(result.Value, context));
             }
 
             return text.ToString();
-        }
-
-        private static void Write(IRepeatedAttributesCollection collection, string parentPlace, AttributeContext context, StringBuilder text)
-        {
-            int index = 0;
-            foreach (IRepeatedAttributeGroup group in collection.CreateGroups(context))
-            {
-                string place = parentPlace + collection.IndexAttribute.Folder + " " + index++;
-                foreach (IDriverAttribute attribute in group.Attributes.Where(x => x.StateChecker.IsEnabled(context)))
-                {
-                    text.AppendLine(place + ": " + attribute.DisplayName + ": " + ValueText.Format(attribute, context));
-                }
-
-                foreach (IRepeatedAttributesCollection child in group.ChildAttributesCollections)
-                {
-                    Write(child, place + "/", context, text);
-                }
-            }
         }
     }
 
