@@ -36,7 +36,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Lte.ModAcc.Internal
             // flagged so they are not shown.
             IEnumerable<IDriverAttribute> attributes = new List<IDriverAttribute>
             {
-                // Measurement enabled
+                // Measurement enabled. Its own identifier comes first; 3162125 after it is the
+                // identifier of All Traces Enabled below, the traces switch paired with it.
                  AttributeFactory.CreateMeasurementEnabledAttribute(AttributeAccess.Both, UpdateBehavior.ParentMeasurement,
                     Measurement.MeasurementEnabledAttributeIdentifier, 3162125, 
                     new Dictionary<string, int>{{ "LTESignal", 0 }},
